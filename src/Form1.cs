@@ -387,12 +387,12 @@ namespace SpecMerge
                 if (uncalibratedHigh || uncalibratedLow)
                 {
                     x = (int)numPixelLow.Value;
-                    y = (int)numPixelHigh.Value;
+                    y = (int)numPixelHigh.Value - 1;
                 }
                 else
                 {
                     // j ends at the first sample above wave. It steps back one when the earlier
-                    // sample's offset from wave is the smaller one.
+                    // sample's offset from wave is the smaller one, or when no sample is above wave.
                     for (j = 0; j < lowCt; j++)
                     {
                         if (lowAngstrom[j] > wave)
@@ -400,7 +400,7 @@ namespace SpecMerge
                             break;
                         }
                     }
-                    if ((j > 0) && (lowAngstrom[j - 1] - wave < lowAngstrom[j] - wave))
+                    if ((j > 0) && ((j == lowCt) || (wave - lowAngstrom[j - 1] < lowAngstrom[j] - wave)))
                     {
                         j--;
                     }
@@ -412,20 +412,20 @@ namespace SpecMerge
                             break;
                         }
                     }
-                    if ((j > 0) && (highAngstrom[j - 1] - wave < highAngstrom[j] - wave))
+                    if ((j > 0) && ((j == highCt) || (wave - highAngstrom[j - 1] < highAngstrom[j] - wave)))
                     {
                         j--;
                     }
                     y = j;
                 }
-                // The merge stops when the low spectrum has 30 or fewer samples from x on, and
-                // likewise for the high spectrum from y.
-                if (x + 30 >= lowCt)
+                // The merge stops when the low spectrum has fewer than the 50 samples the scaling
+                // reads from x on, and likewise for the high spectrum from y.
+                if (x + 50 > lowCt)
                 {
-                    MessageBox.Show("Low spec overlap is smaller than 30 pixel!");
+                    MessageBox.Show("Low spec overlap is smaller than 50 pixel!");
                     return;
                 }
-                if (y + 30 >= highCt)
+                if (y + 50 > highCt)
                 {
                     MessageBox.Show("Pixel position of high spec is too high!");
                     return;
@@ -463,7 +463,7 @@ namespace SpecMerge
                 avF2 = avF2 / (50);
                 try
                 {
-                    using (f = new StreamWriter(nameFolder + "\\" + tbFileName.Text + ".spc"))
+                    using (f = new StreamWriter(Path.Combine(nameFolder, tbFileName.Text + ".spc")))
                     {
                         //Header
                         f.WriteLine("");
@@ -471,7 +471,7 @@ namespace SpecMerge
                         // The sample count is x low rows plus the high rows from y on. Example: x
                         // 500, highCt 1200, y 100 gives 1600.
                         f.WriteLine(" " + (x + highCt - y).ToString());
-                        f.WriteLine(nameFolder + "\\" + tbFileName.Text + ".spc");
+                        f.WriteLine(Path.Combine(nameFolder, tbFileName.Text + ".spc"));
                         f.WriteLine(specDate);
                         f.WriteLine("");
                         f.WriteLine(" 30");
@@ -593,7 +593,7 @@ namespace SpecMerge
                     if (cbCSV.Checked)
                     {
                         //CSV output
-                        using (fc = new StreamWriter(nameFolder + "\\" + tbFileName.Text + ".csv"))
+                        using (fc = new StreamWriter(Path.Combine(nameFolder, tbFileName.Text + ".csv")))
                         {
                             fc.WriteLine("Pixel;Angstrom;Intensy;Ref");
                             // The CSV repeats the .spc rows with 1-based pixels and ';'
@@ -651,7 +651,7 @@ namespace SpecMerge
                                 if (n == y)
                                 {
                                     val = val2 + ((highRef[n + 1] * avF2 - val2) / 2);
-                                    val3 = val.ToString("0.############") + ";";
+                                    val3 = val.ToString("0.############");
                                 }
                                 else
                                 {
