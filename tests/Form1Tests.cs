@@ -23,8 +23,7 @@ namespace SpecMerge.Tests
         {
             FormDriver.Run(d =>
             {
-                Directory.CreateDirectory("C:\\SpecMerge");
-                File.WriteAllLines(FormDriver.Ini, new[] { "spectra", "1" });
+                FormDriver.WriteIni("spectra", "1");
                 d.Start();
                 Assert.Equal("spectra", d.Get<Label>("lFolder").Text);
                 Assert.True(d.Get<CheckBox>("cbCSV").Checked);

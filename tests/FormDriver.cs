@@ -48,6 +48,12 @@ namespace SpecMerge.Tests
             }
         }
 
+        public static void WriteIni(string folder, string csv)
+        {
+            Directory.CreateDirectory("C:\\SpecMerge");
+            File.WriteAllLines(Ini, new[] { folder, csv });
+        }
+
         public Form1 Start()
         {
             Form = new Form1();

@@ -21,8 +21,7 @@ namespace SpecMerge.Tests
         private static void StartInOut(FormDriver d, string csv)
         {
             Directory.CreateDirectory(Path.Combine(d.Dir, "out"));
-            Directory.CreateDirectory("C:\\SpecMerge");
-            File.WriteAllLines(FormDriver.Ini, new[] { Path.Combine(d.Dir, "out"), csv });
+            FormDriver.WriteIni(Path.Combine(d.Dir, "out"), csv);
             d.Start();
         }
 
