@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using System.Globalization;
 using System.IO;
 
 namespace SpecMerge
@@ -238,11 +239,11 @@ namespace SpecMerge
                         {
                             // A value that does not parse is left at 0. For the wavelength this
                             // also marks the spectrum uncalibrated.
-                            double.TryParse(res, out highAngstrom[i]);
+                            double.TryParse(res, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out highAngstrom[i]);
                         }
                         else
                         {
-                            double.TryParse(res, out lowAngstrom[i]);
+                            double.TryParse(res, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out lowAngstrom[i]);
                         }
                         if (second)
                         {
@@ -265,11 +266,11 @@ namespace SpecMerge
                         res = s.Remove(c);
                         if (second)
                         {
-                            double.TryParse(res, out highIntensy[i]);
+                            double.TryParse(res, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out highIntensy[i]);
                         }
                         else
                         {
-                            double.TryParse(res, out lowIntensy[i]);
+                            double.TryParse(res, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out lowIntensy[i]);
                         }
                         c = s.IndexOf(' ');
                         s = s.Substring(c);
@@ -278,11 +279,11 @@ namespace SpecMerge
                         res = s.Remove(c);
                         if (second)
                         {
-                            double.TryParse(res, out highRef[i]);
+                            double.TryParse(res, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out highRef[i]);
                         }
                         else
                         {
-                            double.TryParse(res, out lowRef[i]);
+                            double.TryParse(res, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out lowRef[i]);
                         }
                     }
                 }

@@ -106,15 +106,17 @@ namespace SpecMerge.Tests
         {
             FormDriver.Run(d =>
             {
+                // The .spc files use '.' decimals whatever the culture.
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
                 d.Start();
                 d.Get<CheckBox>("cConvert").Checked = true;
                 Assert.False(d.Get<Button>("bHighWave").Enabled);
                 Assert.False(d.Get<TextBox>("tbFileName").Enabled);
                 Assert.False(d.Get<TextBox>("tbWave").Enabled);
                 Assert.False(d.Get<CheckBox>("cbCSV").Enabled);
-                d.Load("bLowWave", d.Spc("low.spc", 2, i => 4000 + i, i => 100 + i, 50));
+                d.Load("bLowWave", d.Spc("low.spc", 2, i => 4000.5 + i, i => 100 + i, 50));
                 Assert.Empty(d.Click("bGenerate"));
-                Assert.Equal(new[] { "Pixel;Angstrom;Intensy;Ref", "1;4000;100;50", "2;4001;101;50" }, File.ReadAllLines(Path.Combine(d.Dir, "low.csv")));
+                Assert.Equal(new[] { "Pixel;Angstrom;Intensy;Ref", "1;4000,5;100;50", "2;4001,5;101;50" }, File.ReadAllLines(Path.Combine(d.Dir, "low.csv")));
                 Assert.True(d.Form.IsDisposed);
             });
         }
