@@ -45,7 +45,7 @@ namespace SpecMerge
             String decSep;
             // europe is set from the UI culture's decimal separator, and only CSV output uses it
             // to swap '.' for ','.
-            decSep = System.Globalization.CultureInfo.CurrentUICulture.NumberFormat.NumberDecimalSeparator;
+            decSep = CultureInfo.CurrentUICulture.NumberFormat.NumberDecimalSeparator;
             if (decSep == ",")
             {
                 europe = true;
@@ -460,8 +460,8 @@ namespace SpecMerge
                     }
                     avF2 += val;
                 }
-                avF1 = avF1 / (50);
-                avF2 = avF2 / (50);
+                avF1 = avF1 / 50;
+                avF2 = avF2 / 50;
                 try
                 {
                     using (f = new StreamWriter(Path.Combine(nameFolder, tbFileName.Text + ".spc")))

@@ -11,10 +11,10 @@ namespace SpecMerge
         [STAThread]
         static void Main()
         {
-            System.Windows.Forms.Application.EnableVisualStyles();
-            System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(false);
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
             // Closing Form1 after a successful write ends the message loop and the program.
-            System.Windows.Forms.Application.Run(new Form1());
+            Application.Run(new Form1());
         }
     }
 }
