@@ -32,11 +32,11 @@ namespace SpecMerge
         private double[] highRef;
         private int highCt;
 
+        private bool initFinished;
+        private bool europe;
         /// <summary>
         /// Each uncalibrated flag is set when any wavelength in that file reads as 0.
         /// </summary>
-        private bool initFinished;
-        private bool europe;
         private bool uncalibratedHigh;
         private bool uncalibratedLow;
 
